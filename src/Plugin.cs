@@ -26,9 +26,8 @@ namespace FollowDistance
             Config.SaveOnConfigSet = true;
             _distance = Config.Bind<float>("General", "Distance", 9f, "Players distance before your tames follows you.\nNeeds a Restart to take effect.");
 
-            Assembly assm = Assembly.GetExecutingAssembly();
             // Patching runs after Bind, since the transpiler reads _distance.
-            _harmony.PatchAll(assm);
+            _harmony.PatchAll(Assembly.GetExecutingAssembly());
         }
 
         [HarmonyPatch]
